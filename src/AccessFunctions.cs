@@ -1,0 +1,38 @@
+using System;
+using System.Data.OleDb;
+using System.IO;
+using System.Windows.Forms;
+using SG2008;
+using JRO;
+
+
+namespace SG2008
+{
+    static class AccessFunctions
+    {
+        #region Access DataBase
+
+        public static void CompactDataBase()
+        {
+            JetEngineClass jet = null;
+            try
+            {
+                 jet = new JRO.JetEngineClass();
+
+                jet.CompactDatabase("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Program.DataFolder + @"\SG2008DB.mdb;",
+                    "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Program.DataFolder + @"\SG2008DB.tmp;Jet OLEDB:Engine Type=5");
+                File.Delete(Program.DataFolder + @"\SG2008DB.mdb");
+
+                File.Move(Program.DataFolder + @"\SG2008DB.tmp", Program.DataFolder + @"\SG2008DB.mdb");
+            }
+            catch
+            {
+            }
+            finally
+            {
+                jet = null;
+            }
+        }
+        #endregion
+    }
+}

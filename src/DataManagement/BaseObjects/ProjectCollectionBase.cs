@@ -1,0 +1,9 @@
+using System.Collections;
+
+namespace SG2008.DataManagement.BaseObjects
+{
+	public abstract class ProjectCollectionBase : System.Collections.CollectionBase
+	{
+		public abstract string ToString();
+	}
+}
