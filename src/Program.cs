@@ -209,9 +209,9 @@ namespace SG2008
         }
 
         /// <summary>
-        /// Gets or sets IdAbb.
+        /// Gets or sets IdDravevio.
         /// </summary>
-        public static int IdAbb
+        public static int IdDravevio
         {
             get
             {
@@ -228,7 +228,7 @@ namespace SG2008
         ///   Gets or sets the id Abb associated to logged user from masterdata.
         /// </summary>
         /// <value> The id Abb. </value>
-        public static int IdAbbFromMasterData
+        public static int IdDravevioFromMasterData
         {
             get
             {

@@ -157,7 +157,7 @@ namespace SG2008.DataManagement.DataAccessLayer
         /// <returns>
         /// The System.Data.DataTable.
         /// </returns>
-        protected DataTable GetDataTable(string sql, CommandType commandType, OleDbParameter[] parameters)
+        protected DataTable GetDataTable(string sql, CommandType commandType, params OleDbParameter[] parameters)
         {
             return SqlHelper.ExecuteDataTable(Connection.MdbConnection, commandType, sql, parameters);
         }
@@ -277,7 +277,7 @@ namespace SG2008.DataManagement.DataAccessLayer
         /// <returns>
         /// The System.Int32.
         /// </returns>
-        protected int ExecuteScalar(string sql, CommandType commandType, OleDbParameter[] parameters)
+        protected int ExecuteScalar(string sql, CommandType commandType, params OleDbParameter[] parameters)
         {
             return (int)SqlHelper.ExecuteScalar(Connection.MdbConnection, commandType, sql, parameters);
         }
