@@ -239,5 +239,27 @@ namespace SG2008.DataManagement.DataAccessLayer
             return idProducerValue;
         }
         #endregion
+
+        #region Compatible Groups
+        /// <summary>
+        /// Returns (IDGroup) the groups that have the producer value and every one of the other
+        /// property value ids given.
+        /// </summary>
+        public DataTable GetGroupsByPropertyValues(int idProducerValue, int[] idPropertyValues)
+        {
+            string strSql = "SELECT GroupsPropertyValues.IDGroup FROM GroupsPropertyValues " +
+                            "WHERE GroupsPropertyValues.IDPropertyValue = ? ";
+            OleDbParameter[] parameters = new OleDbParameter[idPropertyValues.Length + 1];
+            parameters[0] = new OleDbParameter("@IDProducerValue", idProducerValue);
+
+            for (int i = 0; i < idPropertyValues.Length; i++)
+            {
+                strSql += "AND GroupsPropertyValues.IDGroup IN (SELECT IDGroup FROM GroupsPropertyValues WHERE IDPropertyValue = ?) ";
+                parameters[i + 1] = new OleDbParameter("@IDPropertyValue" + i, idPropertyValues[i]);
+            }
+
+            return GetDataTable(strSql, CommandType.Text, parameters);
+        }
+        #endregion
     }
 }
