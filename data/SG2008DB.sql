@@ -139,11 +139,11 @@ INSERT INTO PropertyValues (IDPropertyValue, IDProperty, [Value], [Rank]) VALUES
 (704, 7, 'sRqry12cgfa515NWuAT7PA==', 4), -- PerformanceLevel = -20
 (801, 8, 'AeQJ+H5KlgtnaxUBtejn6w==', 1), -- TripUnit = ET-2 electronic
 (802, 8, 'GCqrCWIH8ySqr2lspvVhOw==', 2), -- TripUnit = ET-4 electronic
-(803, 8, 'biKwMV8MKNLw5Vyeikyan7Xtrnv4a5Rax7+dd/jWI6Q=', 3), -- TripUnit = TM thermomagnetic
+(803, 8, 'CtW/coyXqE2vUCZd9Pf6cA==', 3), -- TripUnit = TM thermal
 (804, 8, 'xLQbz0wJldQ8oL4GtExe+w==', 4), -- TripUnit = ET-1M motor
 (805, 8, 'OPXBA0C1AGUz4gUqM5HX7Q==', 5), -- TripUnit = KX basic
 (806, 8, 'P7TxPsidja2T1B9KpSLYfA==', 6), -- TripUnit = KX plus
-(807, 8, 'G1mb1hRWg/7YaQQUhnqAInpgfAksm5H4wh1U7seIem0=', 7), -- TripUnit = KT thermomagnetic
+(807, 8, 'AJdhrnd5WVQ4FG1v01fwbg==', 7), -- TripUnit = KT thermal
 (808, 8, 'vZAzAd3KMHQJZNO2tkAdQA==', 8), -- TripUnit = VR electronic
 (901, 9, 'dBs1r7AagddKgEZdL50+qA==', 1), -- DedicatedMeasuringUnit = -10
 (902, 9, 'zRudY6i7TMVBYqn+QTtgsw==', 2), -- DedicatedMeasuringUnit = MU-4 module
@@ -192,7 +192,7 @@ INSERT INTO PropertyValuesLanguages (IDPropertyValue, IDLanguage, Description) V
 (302, 1, 'Fisso'),
 (801, 1, 'ET-2 elettronico'),
 (802, 1, 'ET-4 elettronico'),
-(803, 1, 'TM magnetotermico'),
+(803, 1, 'TM termico'),
 (902, 1, 'Modulo MU-4'),
 (1002, 1, 'Modulo CM Modbus'),
 (1202, 1, 'Amperometro'),

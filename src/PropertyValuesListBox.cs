@@ -338,7 +338,8 @@ namespace SG2008
                 bool sameProducerCouldBeFound = false;
                 for (int i = 0; i < listBoxPropertyValues.Items.Count; i++)
                 {
-                    if (((DataRowView)listBoxPropertyValues.Items[i]).Row["PropertyValue"].ToString() == currentlySelectedPropertyValue)
+                    if (((DataRowView)listBoxPropertyValues.Items[i]).Row["PropertyValue"].ToString() == currentlySelectedPropertyValue
+                        && ((DataRowView)listBoxPropertyValues.Items[i]).Row["Enabled"].ToString() == "-1")
                     {
                         listBoxPropertyValues.SelectedIndex = i;
                         sameProducerCouldBeFound = true;

@@ -810,6 +810,8 @@ namespace Infragistics.Win.UltraWinGrid
 
             protected override void OnMouseMove(MouseEventArgs e)
             {
+                // The DataGridView sets its own cursor first (column borders); over a cell the appearance's wins.
+                base.OnMouseMove(e);
                 HitTestInfo hit = this.HitTest(e.X, e.Y);
                 if (hit.Type == DataGridViewHitTestType.Cell)
                 {
@@ -822,8 +824,6 @@ namespace Infragistics.Win.UltraWinGrid
                     this.Cursor = Cursors.Default;
                     this.cursorSet = false;
                 }
-
-                base.OnMouseMove(e);
             }
         }
 

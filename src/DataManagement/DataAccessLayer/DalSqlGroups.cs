@@ -129,7 +129,7 @@ namespace SG2008.DataManagement.DataAccessLayer
             idProperty = ExecuteScalar("SELECT IDProperty from Properties WHERE CodeProperty = ?", CommandType.Text, new OleDbParameter[] { new OleDbParameter("@CodeProperty", nameProperty ?? string.Empty) });
 
             //Find the values of the properties dynamically
-            string strSql = "SELECT IIF(PropertyValuesLanguages.Description <> null, PropertyValuesLanguages.Description, [Value]) as [ValueOut] " +
+            string strSql = "SELECT IIF(PropertyValuesLanguages.Description IS NOT NULL, PropertyValuesLanguages.Description, [Value]) as [ValueOut] " +
                             "FROM ((GroupsPropertyValues " +
                                   "INNER JOIN PropertyValues " +
                                    "ON (PropertyValues.IDPropertyValue = GroupsPropertyValues.IDPropertyValue AND GroupsPropertyValues.IDProperty = " + idProperty.ToString() +")) " +
