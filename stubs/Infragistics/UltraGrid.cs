@@ -473,7 +473,7 @@ namespace Infragistics.Win.UltraWinGrid
             }
 
             this.RebuildView();
-            if (newSource && this.InitializeLayout != null)
+            if (newSource && this.boundTable != null && this.InitializeLayout != null)
             {
                 this.InitializeLayout(this, new InitializeLayoutEventArgs());
             }
