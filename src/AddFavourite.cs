@@ -157,6 +157,10 @@ namespace SG2008
 
                 Properties.Settings.Default.Favourites.Add(
                     description + Program.separator + this.groupCompare + Program.separator + this.groupWith);
+
+                // Set again so the settings count the collection as changed: Mono's Save writes a
+                // collection still holding its default only after it has been set.
+                Properties.Settings.Default.Favourites = Properties.Settings.Default.Favourites;
                 Properties.Settings.Default.Save();
             }
 

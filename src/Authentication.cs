@@ -181,14 +181,14 @@ namespace SG2008
                     createTime = controlFilesLastAccess.CreationTime;
 
                 string converted = File.ReadAllText(fileLastAccess).Trim();
-                converted = DecryptString(converted);
+                converted = DecryptString(converted).TrimEnd('\0');
 
                 string[] splittedContent = converted.Split(Program.separator);
 
                 try
                 {
-                    if (DateTime.Parse(splittedContent[1]).ToString("dd/MM/yyyy HH:mm:ss") != lastWrite.ToString("dd/MM/yyyy HH:mm:ss") ||
-                        DateTime.Parse(splittedContent[2]).ToString("dd/MM/yyyy HH:mm:ss") != createTime.ToString("dd/MM/yyyy HH:mm:ss"))
+                    if (DateTime.ParseExact(splittedContent[1], "dd/MM/yyyy HH:mm:ss", null).ToString("dd/MM/yyyy HH:mm:ss") != lastWrite.ToString("dd/MM/yyyy HH:mm:ss") ||
+                        DateTime.ParseExact(splittedContent[2], "dd/MM/yyyy HH:mm:ss", null).ToString("dd/MM/yyyy HH:mm:ss") != createTime.ToString("dd/MM/yyyy HH:mm:ss"))
                     {
                         return -3;//file corrotti
                     }

@@ -940,10 +940,10 @@ namespace SG2008
         {
           // Create your tab...
           TabPage tp = new TabPage(dt.Rows[i]["Description"].ToString());
-          this.tabControlPropertyTypes.TabPages.Add(tp);
 
-          // Put the control on the tab.
+          // Put the control on the tab before the tab is added, as adding the first tab selects it.
           tp.Controls.Add(uG_PropertyTypeGrid);
+          this.tabControlPropertyTypes.TabPages.Add(tp);
         }
       }
 
@@ -966,7 +966,11 @@ namespace SG2008
 
     private void TabControlPropertyTypesOnDeselecting(object sender, TabControlCancelEventArgs e)
     {
-      this.UpdateSettings((UltraGrid)e.TabPage.Controls[0]);
+      // Mono deselects no page when the first tab is added.
+      if (e.TabPage != null)
+      {
+        this.UpdateSettings((UltraGrid)e.TabPage.Controls[0]);
+      }
     }
 
     /// <summary>

@@ -408,17 +408,22 @@ namespace SG2008
         #region Reloads
         public void ReloadTableFile()
         {
-            this.LoadTableFiles(this.treeViewFiles.SelectedNode);
+            // Before the tab's first Load there is no grid yet; Load reads the settings itself.
+            if (this.ultraGridFiles != null)
+                this.LoadTableFiles(this.treeViewFiles.SelectedNode);
         }
 
         public void ReloadAll()
         {
-            // Nodes[0] is read before the tree is rebuilt, so an empty tree throws here;
-            // actualNode keeps a node from the old tree after BuildTree replaces it.
+            // Before the tab's first Load there is no grid or tree yet; Load builds both itself.
+            if (this.ultraGridFiles == null)
+                return;
+            // The tree is rebuilt first, so the first node of the new tree is selected and shown;
+            // a tree left empty by the settings throws at Nodes[0].
+            this.BuildTree();
             this.treeViewFiles.SelectedNode = this.treeViewFiles.Nodes[0];
             this.actualNode = this.treeViewFiles.Nodes[0];
             this.treeViewFiles.Select();
-            this.BuildTree();
             LoadTableFiles(actualNode);
             LoadLabelSteps(actualNode);
         }

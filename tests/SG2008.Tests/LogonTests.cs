@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
+using System.Windows.Forms;
 using SG2008;
 using SG2008.SG2008WebService;
 using Xunit;
@@ -16,22 +17,16 @@ namespace SG2008.Tests
         public void WithoutAccessFilesTheFirstAccessIsRefused()
         {
             TestData.NewDataFolder();
-            bool logged = true;
 
-            string text = Dialogs.MessageBoxText(() => logged = new Authentication().CheckLogon());
-
-            Assert.False(logged);
-            Assert.Equal("The first access must be made while connected to the company network.", text);
+            Assert.Equal("The first access must be made while connected to the company network.", Refusal());
         }
 
         [Fact]
         public void OneAccessFileAloneIsCorrupted()
         {
             TestData.BehindLicenceCheck(5);
-            bool logged = true;
 
-            Assert.Equal(Corrupted, Dialogs.MessageBoxText(() => logged = new Authentication().CheckLogon()));
-            Assert.False(logged);
+            Assert.Equal(Corrupted, Refusal());
             Assert.Equal(Corrupted, RefusalOnceTheProgramWroteDfAcc("0|" + InDays(30) + "|1", nAcc => File.Delete(nAcc)));
         }
 
@@ -85,10 +80,21 @@ namespace SG2008.Tests
             File.WriteAllText(nAcc, content);
             new Authentication().GetRemainsNumberOfAccess();
             change(nAcc);
+            return Refusal();
+        }
+
+        /// <summary>
+        /// Runs CheckLogon, checks that it fails and returns the message it shows. ThrowError's Application.Exit
+        /// leaves a quit message queued that would end the next message box at once: it is taken off before and after.
+        /// </summary>
+        private static string Refusal()
+        {
             bool logged = true;
+            Application.DoEvents();
 
             string text = Dialogs.MessageBoxText(() => logged = new Authentication().CheckLogon());
 
+            Application.DoEvents();
             Assert.False(logged);
             return text;
         }

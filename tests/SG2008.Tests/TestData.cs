@@ -15,8 +15,27 @@ namespace SG2008.Tests
     /// </summary>
     public static class TestData
     {
+        private static string lastFolder;
+
+        static TestData()
+        {
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => DeleteLastFolder();
+        }
+
+        /// <summary>
+        /// The main window writes dfAcc beside the test's nAcc: no folder outlives its test.
+        /// </summary>
+        private static void DeleteLastFolder()
+        {
+            if (lastFolder != null && Directory.Exists(lastFolder))
+            {
+                Directory.Delete(lastFolder, true);
+            }
+        }
+
         public static string NewDataFolder()
         {
+            DeleteLastFolder();
             string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
             string folder = Path.Combine(Path.GetTempPath(), "sg2008-" + Guid.NewGuid().ToString("N"));
             foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
@@ -27,6 +46,7 @@ namespace SG2008.Tests
             }
             Program.DataFolder = folder;
             Program.IdLanguage = 2;
+            lastFolder = folder;
             return folder;
         }
 
