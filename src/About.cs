@@ -217,7 +217,7 @@ namespace SG2008
             this.lblVersion.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblVersion.Location = new System.Drawing.Point(29, 216);
             this.lblVersion.Name = "lblVersion";
-            this.lblVersion.Size = new System.Drawing.Size(296, 11);
+            this.lblVersion.Size = new System.Drawing.Size(296, 14);
             this.lblVersion.TabIndex = 3;
             this.lblVersion.Text = "1.0.0.0001";
             // 
