@@ -1,11 +1,8 @@
 using System;
 using System.ComponentModel;
-using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
@@ -19,25 +16,25 @@ namespace SG2008.Tests
         [Fact]
         public void CompareAfterFindMatchShowsBothProductsATabPerTypeSmileysAndComments()
         {
-            using (ComparisonTab tab = new ComparisonTab())
+            using (MainWindow tab = new MainWindow())
             {
                 tab.Select("propertyValuesListBoxWithProducer", "Kalmarion Electric");
-                ComparisonTab.Click(tab.Tab, "buttonFindMatch");
+                MainWindow.Click(tab.Tab, "buttonFindMatch");
                 string[] labels = null, tabs = null, captions = null;
                 UltraGridRow zoneSelectivity = null;
                 bool closed = false;
 
                 Dialogs.Answer("Comparison", form =>
                 {
-                    labels = new[] { "labelCommonInfo", "labelCompareInfo", "labelWithInfo" }.Select(name => ComparisonTab.Field<Label>(form, name).Text).ToArray();
+                    labels = new[] { "labelCommonInfo", "labelCompareInfo", "labelWithInfo" }.Select(name => MainWindow.Field<Label>(form, name).Text).ToArray();
                     tabs = OpenComparison.Tabs(form).TabPages.Cast<TabPage>().Select(page => page.Text).ToArray();
                     ColumnsCollection columns = OpenComparison.Grid(form, 0).DisplayLayout.Bands[0].Columns;
                     captions = Enumerable.Range(0, columns.Count).Select(i => columns[i]).Where(column => column.IsVisibleInLayout)
                         .OrderBy(column => column.Header.VisiblePosition).Select(column => column.Header.Caption).ToArray();
                     zoneSelectivity = OpenComparison.Row(form, "Zone selectivity");
-                    ComparisonTab.Click(form, "buttonOk");
+                    MainWindow.Click(form, "buttonOk");
                     closed = !form.Visible;
-                }, () => ComparisonTab.Click(tab.Tab, "buttonCompare"));
+                }, () => MainWindow.Click(tab.Tab, "buttonCompare"));
 
                 Assert.Equal("ACB Power distribution Withdrawable", labels[0]);
                 Assert.StartsWith("DRAVEVIO Aerion A1 N ET-2 electronic, Ammeter", labels[1]);
@@ -50,7 +47,7 @@ namespace SG2008.Tests
                 Assert.Contains("GroupsComparison|101-201|ACB Power distribution Withdrawable DRAVEVIO Aerion", File.ReadAllText(Path.Combine(Program.DataFolder, "log.txt")));
             }
 
-            OpenComparison.Settings.Reset();
+            ProgramSettings.Default.Reset();
         }
 
         [Fact]
@@ -127,15 +124,15 @@ namespace SG2008.Tests
             {
                 OpenComparison.Grid(dialog.Form, 0).DisplayLayout.Bands[0].Columns["Description"].Width = 222;
                 OpenComparison.Tabs(dialog.Form).SelectedIndex = 1;
-                Assert.Equal(222, OpenComparison.Settings["ComparisonColumnWidthDescription"]);
+                Assert.Equal(222, ProgramSettings.Default["ComparisonColumnWidthDescription"]);
                 Assert.Equal(222, OpenComparison.Grid(dialog.Form, 1).DisplayLayout.Bands[0].Columns["Description"].Width);
 
                 OpenComparison.Grid(dialog.Form, 1).DisplayLayout.Bands[0].Columns["PositiveComment"].Width = 333;
-                ComparisonTab.Click(dialog.Form, "buttonOk");
-                OpenComparison.Settings.Reload();
+                MainWindow.Click(dialog.Form, "buttonOk");
+                ProgramSettings.Default.Reload();
 
                 Assert.False(dialog.Form.Visible);
-                Assert.Equal(new object[] { 222, 333 }, new[] { OpenComparison.Settings["ComparisonColumnWidthDescription"], OpenComparison.Settings["ComparisonColumnWidthPositiveComment"] });
+                Assert.Equal(new object[] { 222, 333 }, new[] { ProgramSettings.Default["ComparisonColumnWidthDescription"], ProgramSettings.Default["ComparisonColumnWidthPositiveComment"] });
             }
         }
     }
@@ -146,7 +143,7 @@ namespace SG2008.Tests
     /// </summary>
     internal sealed class OpenComparison : IDisposable
     {
-        private readonly ComparisonTab main = new ComparisonTab();
+        private readonly MainWindow main = new MainWindow();
 
         public OpenComparison(int compareGroup, int withGroup)
         {
@@ -157,17 +154,9 @@ namespace SG2008.Tests
 
         public Comparison Form { get; private set; }
 
-        /// <summary>
-        /// The program's Properties.Settings.Default (internal to it).
-        /// </summary>
-        public static ApplicationSettingsBase Settings
-        {
-            get { return (ApplicationSettingsBase)typeof(Program).Assembly.GetType("SG2008.Properties.Settings").GetProperty("Default").GetValue(null); }
-        }
-
         public static TabControl Tabs(Form form)
         {
-            return ComparisonTab.Field<TabControl>(form, "tabControlPropertyTypes");
+            return MainWindow.Field<TabControl>(form, "tabControlPropertyTypes");
         }
 
         public static UltraGrid Grid(Form form, int tab)
@@ -197,14 +186,7 @@ namespace SG2008.Tests
                 {
                     if (grid.Rows[i].Cells["Description"].Value.ToString() == property)
                     {
-                        try
-                        {
-                            typeof(UltraGrid).GetMethod("OnCellClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { i, 1 });
-                        }
-                        catch (TargetInvocationException e)
-                        {
-                            ExceptionDispatchInfo.Capture(e.InnerException).Throw();
-                        }
+                        MainWindow.Call(typeof(UltraGrid), "OnCellClicked", grid, i, 1);
                     }
                 }
             }
@@ -218,7 +200,7 @@ namespace SG2008.Tests
             }
 
             this.main.Dispose();
-            Settings.Reset();
+            ProgramSettings.Default.Reset();
         }
     }
 }

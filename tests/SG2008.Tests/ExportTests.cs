@@ -84,10 +84,10 @@ namespace SG2008.Tests
         {
             Exception opening = Record.Exception(() => Dialogs.Answer("DialogForm", form =>
             {
-                object fileDialog = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                object fileDialog = MainWindow.Field<object>(form, "owner");
                 ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileDialog)).Text = file;
                 ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fileDialog)).PerformClick();
-            }, () => ComparisonTab.Click(dialog.Form, button)));
+            }, () => MainWindow.Click(dialog.Form, button)));
             Assert.True(opening == null || opening is Win32Exception, opening == null ? null : opening.ToString());
         }
 

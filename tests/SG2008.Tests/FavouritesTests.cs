@@ -13,19 +13,19 @@ namespace SG2008.Tests
         public void APairAddedAfterFindMatchFromTheTabOrTheComparisonIsSavedAndListed()
         {
             using (new ProgramSettings())
-            using (ComparisonTab tab = new ComparisonTab())
+            using (MainWindow tab = new MainWindow())
             {
                 tab.Select("propertyValuesListBoxWithProducer", "Kalmarion Electric");
-                ComparisonTab.Click(tab.Tab, "buttonFindMatch");
-                string pair = "|" + ComparisonTab.Field<int>(tab.Tab, "groupCompareInt") + "|" + ComparisonTab.Field<int>(tab.Tab, "groupWithInt");
+                MainWindow.Click(tab.Tab, "buttonFindMatch");
+                string pair = "|" + MainWindow.Field<int>(tab.Tab, "groupCompareInt") + "|" + MainWindow.Field<int>(tab.Tab, "groupWithInt");
 
                 // The separator is kept out of the description, which Favourites splits on it.
-                Add(() => ComparisonTab.Click(tab.Tab, "buttonAddToFavorites"), "Aerion | KA-Power ", "buttonOk");
+                Add(() => MainWindow.Click(tab.Tab, "buttonAddToFavorites"), "Aerion | KA-Power ", "buttonOk");
                 Dialogs.Answer("Comparison", comparison =>
                 {
-                    Add(() => ComparisonTab.Click(comparison, "buttonAddToFavorites"), "From the comparison", "buttonOk");
+                    Add(() => MainWindow.Click(comparison, "buttonAddToFavorites"), "From the comparison", "buttonOk");
                     comparison.Close();
-                }, () => ComparisonTab.Click(tab.Tab, "buttonCompare"));
+                }, () => MainWindow.Click(tab.Tab, "buttonCompare"));
 
                 ProgramSettings.Default.Reload();
                 Assert.Equal(new[] { "Aerion  KA-Power" + pair, "From the comparison" + pair }, Stored());
@@ -52,7 +52,7 @@ namespace SG2008.Tests
         public void LoadingAFavouriteBringsBothProductsBackWithTheMatchShown()
         {
             using (new ProgramSettings())
-            using (ComparisonTab tab = new ComparisonTab())
+            using (MainWindow tab = new MainWindow())
             {
                 ProgramSettings.Default["Favourites"] = new StringCollection { "Aerion vs KA-Power|101|201" };
                 tab.Select("propertyValuesListBoxProductTypeTypes", "MCCB");
@@ -64,8 +64,8 @@ namespace SG2008.Tests
                 Assert.Equal("Aerion", tab.Selected("propertyValuesListBoxCompareSeries"));
                 Assert.Equal("Kalmarion Electric", tab.Selected("propertyValuesListBoxWithProducer"));
                 Assert.Equal("KA-Power", tab.Selected("propertyValuesListBoxWithSeries"));
-                Assert.Equal(101, ComparisonTab.Field<int>(tab.Tab, "groupCompareInt"));
-                Assert.Equal(201, ComparisonTab.Field<int>(tab.Tab, "groupWithInt"));
+                Assert.Equal(101, MainWindow.Field<int>(tab.Tab, "groupCompareInt"));
+                Assert.Equal(201, MainWindow.Field<int>(tab.Tab, "groupWithInt"));
                 Assert.True(tab.Tab.IsComparisonAvailable);
             }
         }
@@ -74,7 +74,7 @@ namespace SG2008.Tests
         public void AFavouriteWhoseGroupIsNoLongerInTheCatalogueIsLoadedWithAMessage()
         {
             using (new ProgramSettings())
-            using (ComparisonTab tab = new ComparisonTab())
+            using (MainWindow tab = new MainWindow())
             {
                 ProgramSettings.Default["Favourites"] = new StringCollection { "Gone|101|999" };
 
@@ -93,13 +93,13 @@ namespace SG2008.Tests
                 using (Favourites favourites = new Favourites())
                 {
                     favourites.Show();
-                    DataGridView grid = ComparisonTab.Field<DataGridView>(favourites, "dataGridViewFavourites");
+                    DataGridView grid = MainWindow.Field<DataGridView>(favourites, "dataGridViewFavourites");
                     grid.Rows[1].Selected = true;
 
-                    Dialogs.Answer("MessageBoxForm", box => box.DialogResult = DialogResult.No, () => ComparisonTab.Click(favourites, "buttonDelete"));
+                    Dialogs.Answer("MessageBoxForm", box => box.DialogResult = DialogResult.No, () => MainWindow.Click(favourites, "buttonDelete"));
                     Assert.Equal(2, Stored().Length);
 
-                    Dialogs.Answer("MessageBoxForm", box => box.DialogResult = DialogResult.Yes, () => ComparisonTab.Click(favourites, "buttonDelete"));
+                    Dialogs.Answer("MessageBoxForm", box => box.DialogResult = DialogResult.Yes, () => MainWindow.Click(favourites, "buttonDelete"));
                     Assert.Equal(new[] { "First" }, grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value.ToString()));
                 }
 
@@ -120,36 +120,36 @@ namespace SG2008.Tests
         {
             Dialogs.Answer("AddFavourite", add =>
             {
-                ComparisonTab.Field<TextBox>(add, "textBoxDescription").Text = description;
-                ComparisonTab.Click(add, button);
+                MainWindow.Field<TextBox>(add, "textBoxDescription").Text = description;
+                MainWindow.Click(add, button);
             }, call);
         }
 
         /// <summary>
         /// The descriptions the tab's Favourites dialog lists.
         /// </summary>
-        private static string[] Listed(ComparisonTab tab)
+        private static string[] Listed(MainWindow tab)
         {
             string[] listed = null;
             Dialogs.Answer("Favourites", favourites =>
             {
-                DataGridView grid = ComparisonTab.Field<DataGridView>(favourites, "dataGridViewFavourites");
+                DataGridView grid = MainWindow.Field<DataGridView>(favourites, "dataGridViewFavourites");
                 listed = grid.Rows.Cast<DataGridViewRow>().Select(row => row.Cells[0].Value.ToString()).ToArray();
-                ComparisonTab.Click(favourites, "buttonClose");
-            }, () => ComparisonTab.Click(tab.Tab, "buttonFavorites"));
+                MainWindow.Click(favourites, "buttonClose");
+            }, () => MainWindow.Click(tab.Tab, "buttonFavorites"));
             return listed;
         }
 
         /// <summary>
         /// Loads the first favourite through the tab's Favourites dialog.
         /// </summary>
-        private static void Load(ComparisonTab tab)
+        private static void Load(MainWindow tab)
         {
             Dialogs.Answer("Favourites", favourites =>
             {
-                ComparisonTab.Field<DataGridView>(favourites, "dataGridViewFavourites").Rows[0].Selected = true;
-                ComparisonTab.Click(favourites, "buttonLoad");
-            }, () => ComparisonTab.Click(tab.Tab, "buttonFavorites"));
+                MainWindow.Field<DataGridView>(favourites, "dataGridViewFavourites").Rows[0].Selected = true;
+                MainWindow.Click(favourites, "buttonLoad");
+            }, () => MainWindow.Click(tab.Tab, "buttonFavorites"));
         }
     }
 

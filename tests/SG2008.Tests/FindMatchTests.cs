@@ -9,16 +9,16 @@ namespace SG2008.Tests
         [Fact]
         public void AStraightMatchShowsTheCompetitorsProductAndEnablesCompare()
         {
-            using (ComparisonTab tab = new ComparisonTab())
+            using (MainWindow tab = new MainWindow())
             {
                 tab.Select("propertyValuesListBoxWithProducer", "Kalmarion Electric");
                 Assert.False(tab.Tab.IsComparisonAvailable);
 
-                ComparisonTab.Click(tab.Tab, "buttonFindMatch");
+                MainWindow.Click(tab.Tab, "buttonFindMatch");
 
                 Assert.Equal("KA-Power", tab.Selected("propertyValuesListBoxWithSeries"));
                 Assert.Equal("K16", tab.Selected("propertyValuesListBoxWithFrame"));
-                Assert.Equal("Straight match found.", ComparisonTab.Field<Label>(tab.Tab, "labelCompatibilityWarnings").Text);
+                Assert.Equal("Straight match found.", MainWindow.Field<Label>(tab.Tab, "labelCompatibilityWarnings").Text);
                 Assert.True(tab.Tab.IsComparisonAvailable);
             }
         }
@@ -26,14 +26,14 @@ namespace SG2008.Tests
         [Fact]
         public void WhileNothingMatchesTheLastPropertiesAreRelaxedOneByOneAndNamed()
         {
-            using (ComparisonTab tab = new ComparisonTab())
+            using (MainWindow tab = new MainWindow())
             {
                 tab.Select("propertyValuesListBoxWithProducer", "Vestrolux");
-                Label warnings = ComparisonTab.Field<Label>(tab.Tab, "labelCompatibilityWarnings");
+                Label warnings = MainWindow.Field<Label>(tab.Tab, "labelCompatibilityWarnings");
                 List<string> shown = new List<string>();
                 warnings.TextChanged += (sender, e) => shown.Add(warnings.Text);
 
-                ComparisonTab.Click(tab.Tab, "buttonFindMatch");
+                MainWindow.Click(tab.Tab, "buttonFindMatch");
 
                 Assert.Equal(new[]
                     {
@@ -42,7 +42,7 @@ namespace SG2008.Tests
                         "Searching, relaxing Measuring unit",
                         "Match found relaxing: Measuring unit, Communication unit"
                     }, shown);
-                Assert.Equal(new[] { false, false, false, false, false, false, true, true }, ComparisonTab.Field<bool[]>(tab.Tab, "relaxingPropertiesArray"));
+                Assert.Equal(new[] { false, false, false, false, false, false, true, true }, MainWindow.Field<bool[]>(tab.Tab, "relaxingPropertiesArray"));
                 Assert.Equal("Vestra Air", tab.Selected("propertyValuesListBoxWithSeries"));
                 Assert.True(tab.Tab.IsComparisonAvailable);
             }
@@ -51,17 +51,17 @@ namespace SG2008.Tests
         [Fact]
         public void ACompetitorWithoutAProductOfTheSelectedTypeHasNoMatch()
         {
-            using (ComparisonTab tab = new ComparisonTab())
+            using (MainWindow tab = new MainWindow())
             {
                 // Vestrolux makes only an ACB: relaxing stops short of Type, Ranges of applications and Typology.
                 tab.Select("propertyValuesListBoxProductTypeTypes", "MCCB");
                 tab.Select("propertyValuesListBoxWithProducer", "Vestrolux");
 
-                ComparisonTab.Click(tab.Tab, "buttonFindMatch");
+                MainWindow.Click(tab.Tab, "buttonFindMatch");
 
-                Assert.Equal("No compatible product of this producer.", ComparisonTab.Field<Label>(tab.Tab, "labelCompatibilityWarnings").Text);
+                Assert.Equal("No compatible product of this producer.", MainWindow.Field<Label>(tab.Tab, "labelCompatibilityWarnings").Text);
                 Assert.False(tab.Tab.IsComparisonAvailable);
-                Assert.False(ComparisonTab.Field<PropertyValuesListBox>(tab.Tab, "propertyValuesListBoxWithSeries").Visible);
+                Assert.False(MainWindow.Field<PropertyValuesListBox>(tab.Tab, "propertyValuesListBoxWithSeries").Visible);
             }
         }
     }

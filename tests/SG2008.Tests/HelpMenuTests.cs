@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using SG2008;
@@ -17,8 +16,7 @@ namespace SG2008.Tests
         {
             TestData.NewDataFolder();
             // The test host's start-up folder is not the program's: the ini files are read from the tests' own.
-            typeof(ApplicationConfiguration).GetMethod("LoadConfigurationSection", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(ApplicationConfiguration.Ini, new object[] { AppDomain.CurrentDomain.BaseDirectory });
+            MainWindow.Call(typeof(ApplicationConfiguration), "LoadConfigurationSection", ApplicationConfiguration.Ini, AppDomain.CurrentDomain.BaseDirectory);
             Version version = typeof(About).Assembly.GetName().Version;
             string date = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "about.ini"))
                 .Single(line => line.StartsWith("DateLastExecutableVersion=")).Split('=')[1];

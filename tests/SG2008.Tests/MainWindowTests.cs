@@ -1,7 +1,4 @@
 using System;
-using System.Data;
-using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using SG2008;
 using SG2008.DataManagement.BusinessObjectLayer;
@@ -92,105 +89,6 @@ namespace SG2008.Tests
             {
                 BolApplication.MdbConnectionClose();
             }
-        }
-    }
-
-    /// <summary>
-    /// The main window opened behind the licence check (a fresh data folder holding only nAcc), shown until the
-    /// product comparison tab has filled its lists.
-    /// </summary>
-    internal sealed class MainWindow : IDisposable
-    {
-        public MainWindow(int runs)
-        {
-            TestData.BehindLicenceCheck(runs);
-            Program.IsRunning = true;
-            this.Form = new MainForm();
-            this.Form.Show();
-            this.Tab = Field<ProductComparison>(this.Form, "productComparison");
-            for (int i = 0; i < 100 && List("propertyValuesListBoxCompareCommunication").Items.Count == 0; i++)
-            {
-                Application.DoEvents();
-            }
-        }
-
-        public MainForm Form { get; private set; }
-
-        public ProductComparison Tab { get; private set; }
-
-        /// <summary>
-        /// The names of the ten lists of the product type and Compare rows.
-        /// </summary>
-        public string[] Boxes
-        {
-            get { return Field<PropertyValuesListBox[]>(this.Tab, "propertyValuesListBoxArrayCompare").Select(box => box.Name).ToArray(); }
-        }
-
-        public static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        public DataRowView Row(string box, string value)
-        {
-            return List(box).Items.Cast<DataRowView>().Single(item => item["PropertyValue"].ToString() == value);
-        }
-
-        public DataRowView SelectedRow(string box)
-        {
-            return (DataRowView)List(box).SelectedItem;
-        }
-
-        /// <summary>
-        /// Selects the value as a click does, raising the list's ValueChanged.
-        /// </summary>
-        public void Select(string box, string value)
-        {
-            ListBox list = List(box);
-            list.SelectedIndex = list.Items.IndexOf(Row(box, value));
-        }
-
-        /// <summary>
-        /// The producer of the group the Compare row ends on.
-        /// </summary>
-        public string GroupProducer()
-        {
-            BolApplication.MdbConnectionOpen();
-            try
-            {
-                return new BolGroups().GetProducerDescription(Field<int>(this.Tab, "groupCompareInt"));
-            }
-            finally
-            {
-                BolApplication.MdbConnectionClose();
-            }
-        }
-
-        public string GroupValue(PropertyKey key)
-        {
-            BolApplication.MdbConnectionOpen();
-            try
-            {
-                return new BolGroups().GetPropertyValue(Field<int>(this.Tab, "groupCompareInt"), key.ToString("G"));
-            }
-            finally
-            {
-                BolApplication.MdbConnectionClose();
-            }
-        }
-
-        public void Dispose()
-        {
-            if (!this.Form.IsDisposed)
-            {
-                this.Form.Close();
-                this.Form.Dispose();
-            }
-        }
-
-        private ListBox List(string box)
-        {
-            return Field<ListBox>(Field<PropertyValuesListBox>(this.Tab, box), "listBoxPropertyValues");
         }
     }
 }

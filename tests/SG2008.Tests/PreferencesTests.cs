@@ -13,9 +13,9 @@ namespace SG2008.Tests
         public void TheOtherLanguageShowsTheProductTabInItsDescriptionsAndIsKept()
         {
             using (new ProgramSettings())
-            using (ComparisonTab tab = new ComparisonTab())
+            using (MainWindow tab = new MainWindow())
             {
-                Preferences(tab, preferences => ComparisonTab.Field<ComboBox>(preferences, "comboBoxLanguage").SelectedItem = "Italiano", "buttonOk");
+                Preferences(tab, preferences => MainWindow.Field<ComboBox>(preferences, "comboBoxLanguage").SelectedItem = "Italiano", "buttonOk");
 
                 Assert.Equal("Tipo", Title(tab, "propertyValuesListBoxProductTypeTypes"));
                 Assert.Equal("Interruttore aperto", tab.Selected("propertyValuesListBoxProductTypeTypes"));
@@ -31,10 +31,10 @@ namespace SG2008.Tests
         public void AnUntickedProducerLeavesTheProducerTreeShownOrNotYetShown()
         {
             using (new ProgramSettings())
-            using (ComparisonTab tab = new ComparisonTab())
+            using (MainWindow tab = new MainWindow())
             {
                 Preferences(tab, preferences => Tick(preferences, "checkedListBoxProducers", "Vestrolux", false), "buttonOk");
-                TreeView tree = ShowProducerTab(tab);
+                TreeView tree = tab.ShowProducerTab();
                 Assert.Equal(new[] { "DRAVEVIO", "Kalmarion Electric" }, tree.Nodes.Cast<TreeNode>().Select(node => node.Text));
 
                 Preferences(tab, preferences =>
@@ -53,10 +53,10 @@ namespace SG2008.Tests
         public void AnUntickedDocumentLanguageLeavesOutTheFilesOnlyInItShownOrNotYetShown()
         {
             using (new ProgramSettings())
-            using (ComparisonTab tab = new ComparisonTab())
+            using (MainWindow tab = new MainWindow())
             {
                 Preferences(tab, preferences => Tick(preferences, "checkedListBoxDocumentLanguages", "Deutsch", false), "buttonOk");
-                TreeView tree = ShowProducerTab(tab);
+                TreeView tree = tab.ShowProducerTab();
                 tree.SelectedNode = tree.Nodes[0].Nodes[1].Nodes[0];
                 Application.DoEvents();
                 Assert.Equal(1, Files(tab).Rows.Count);
@@ -72,11 +72,11 @@ namespace SG2008.Tests
         public void CancelChangesNothing()
         {
             using (new ProgramSettings())
-            using (ComparisonTab tab = new ComparisonTab())
+            using (MainWindow tab = new MainWindow())
             {
                 Preferences(tab, preferences =>
                 {
-                    ComparisonTab.Field<ComboBox>(preferences, "comboBoxLanguage").SelectedItem = "Italiano";
+                    MainWindow.Field<ComboBox>(preferences, "comboBoxLanguage").SelectedItem = "Italiano";
                     Tick(preferences, "checkedListBoxProducers", "Vestrolux", false);
                     Tick(preferences, "checkedListBoxDocumentLanguages", "Italiano", false);
                 }, "buttonCancel");
@@ -86,52 +86,36 @@ namespace SG2008.Tests
                 Assert.Equal(2, ProgramSettings.Default["SelectedApplicationLanguage"]);
                 Assert.Empty((StringCollection)ProgramSettings.Default["ExcludedProducersIds"]);
                 Assert.Empty((StringCollection)ProgramSettings.Default["ExcludedDocumentsLanguages"]);
-                Assert.Equal(3, ShowProducerTab(tab).Nodes.Count);
+                Assert.Equal(3, tab.ShowProducerTab().Nodes.Count);
             }
         }
 
         /// <summary>
         /// Opens Tools > Preferences of the tab's main window, lets the change work the dialog and presses the button.
         /// </summary>
-        private static void Preferences(ComparisonTab tab, Action<Form> change, string button)
+        private static void Preferences(MainWindow tab, Action<Form> change, string button)
         {
             Dialogs.Answer("Preferences", preferences =>
             {
                 change(preferences);
-                ComparisonTab.Click(preferences, button);
-            }, () => ComparisonTab.Field<ToolStripMenuItem>(tab.Tab.ParentForm, "menuItemPreferences").PerformClick());
+                MainWindow.Click(preferences, button);
+            }, () => MainWindow.Field<ToolStripMenuItem>(tab.Form, "menuItemPreferences").PerformClick());
         }
 
         private static void Tick(Form preferences, string list, string item, bool ticked)
         {
-            CheckedListBox box = ComparisonTab.Field<CheckedListBox>(preferences, list);
+            CheckedListBox box = MainWindow.Field<CheckedListBox>(preferences, list);
             box.SetItemChecked(box.Items.IndexOf(item), ticked);
         }
 
-        private static string Title(ComparisonTab tab, string box)
+        private static string Title(MainWindow tab, string box)
         {
-            return ComparisonTab.Field<Label>(ComparisonTab.Field<PropertyValuesListBox>(tab.Tab, box), "labelPropertyDescription").Text;
+            return MainWindow.Field<Label>(MainWindow.Field<PropertyValuesListBox>(tab.Tab, box), "labelPropertyDescription").Text;
         }
 
-        /// <summary>
-        /// Selects the Producer Information tab, which loads it the first time, and gives its tree.
-        /// </summary>
-        private static TreeView ShowProducerTab(ComparisonTab tab)
+        private static UltraGrid Files(MainWindow tab)
         {
-            Form form = tab.Tab.ParentForm;
-            ComparisonTab.Field<TabControl>(form, "tabControlMain").SelectedTab = ComparisonTab.Field<TabPage>(form, "tabPageProducerInformation");
-            Application.DoEvents();
-            return ComparisonTab.Field<TreeView>(Information(tab), "treeViewFiles");
-        }
-
-        private static UltraGrid Files(ComparisonTab tab)
-        {
-            return ComparisonTab.Field<UltraGrid>(Information(tab), "ultraGridFiles");
-        }
-
-        private static ProducerInformation Information(ComparisonTab tab)
-        {
-            return ComparisonTab.Field<ProducerInformation>(tab.Tab.ParentForm, "producerInformation");
+            return MainWindow.Field<UltraGrid>(tab.Information, "ultraGridFiles");
         }
     }
 }
