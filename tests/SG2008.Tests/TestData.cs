@@ -21,27 +21,26 @@ namespace SG2008.Tests
     /// </summary>
     public static class TestData
     {
-        private static string lastFolder;
-
         static TestData()
         {
-            AppDomain.CurrentDomain.ProcessExit += (sender, e) => DeleteLastFolder();
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => DeleteFolders();
         }
 
         /// <summary>
-        /// The main window writes dfAcc beside the test's nAcc: no folder outlives its test.
+        /// The main window writes dfAcc beside the test's nAcc: no folder outlives its test, nor a run
+        /// whose exit was cut short.
         /// </summary>
-        private static void DeleteLastFolder()
+        private static void DeleteFolders()
         {
-            if (lastFolder != null && Directory.Exists(lastFolder))
+            foreach (string folder in Directory.GetDirectories(Path.GetTempPath(), "sg2008-*"))
             {
-                Directory.Delete(lastFolder, true);
+                Directory.Delete(folder, true);
             }
         }
 
         public static string NewDataFolder()
         {
-            DeleteLastFolder();
+            DeleteFolders();
             string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
             string folder = Path.Combine(Path.GetTempPath(), "sg2008-" + Guid.NewGuid().ToString("N"));
             foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
@@ -52,7 +51,6 @@ namespace SG2008.Tests
             }
             Program.DataFolder = folder;
             Program.IdLanguage = 2;
-            lastFolder = folder;
             return folder;
         }
 
