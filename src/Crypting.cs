@@ -11,7 +11,7 @@ namespace SG2008
     {
         public static string decryptFile(String path, String savePath)
         {
-            string extension = path.Substring(path.LastIndexOf("."));
+            string extension = Path.GetExtension(path);
             string fileName = path.Substring(path.LastIndexOf("\\") + 1, path.Length - path.LastIndexOf("\\") - 1);
 
             FileStream fsInput;

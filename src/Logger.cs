@@ -96,8 +96,8 @@ namespace SG2008
                                 + now.Hour.ToString() + "-" + now.Minute.ToString() + "-" + now.Second.ToString();
 
             TextWriter txt = new StreamWriter(filePath, true);
-            // The values are not escaped, so a '|' inside action, ids or description adds a column
-            // and GetActionsCurrentlyLogged skips that line.
+            // The values are not escaped: a '|' inside the description adds columns, which
+            // GetActionsCurrentlyLogged joins back into the description.
             txt.WriteLine(
                 action + Separator + ids + Separator + description + Separator + dateString);
             txt.Close();
@@ -125,18 +125,19 @@ namespace SG2008
                 while ((line = txt.ReadLine()) != null)
                 {
                     string element = line;
-                    // Only lines with exactly four fields become rows; blank lines, such as the
+                    // Only lines with at least four fields become rows; blank lines, such as the
                     // one written when the log is cleared, are dropped.
                     string[] elementArray = element.Split(Separator);
 
-                    // If the line does not have 4 parameters we skip it
-                    if (elementArray.Length == 4)
+                    // If the line has less than 4 parameters we skip it; the fields between the ids
+                    // and the date are a description that held the separator.
+                    if (elementArray.Length >= 4)
                     {
                         DataRow newRow = logTable.NewRow();
                         newRow[ColumnAction] = elementArray[0];
                         newRow[ColumnIds] = elementArray[1];
-                        newRow[ColumnDescription] = elementArray[2];
-                        newRow[ColumnActionDate] = elementArray[3];
+                        newRow[ColumnDescription] = string.Join(Separator.ToString(), elementArray, 2, elementArray.Length - 3);
+                        newRow[ColumnActionDate] = elementArray[elementArray.Length - 1];
 
                         logTable.Rows.Add(newRow);
                     }

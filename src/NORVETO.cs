@@ -48,9 +48,11 @@ namespace SG2008
                     {
                         RegistryKey hklm = Registry.LocalMachine;
                         // Any failure here, such as a missing key or value, is caught below and
-                        // shown as the cannot-start message.
-                        RegistryKey key = hklm.OpenSubKey(@"Software\DRAVEVIO\NORVETO", true);
+                        // shown as the cannot-start message. The key is only read, which a standard
+                        // user may do.
+                        RegistryKey key = hklm.OpenSubKey(@"Software\DRAVEVIO\NORVETO");
                         string hKey = key.GetValue("CommandLine").ToString();
+                        key.Close();
 
                         if (File.Exists(hKey))
                         {

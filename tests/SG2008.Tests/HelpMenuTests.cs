@@ -69,6 +69,7 @@ namespace SG2008.Tests
                                    "INSERT INTO ProducersFiltered SELECT i FROM n; DELETE FROM ProducersFiltered;");
                 long length = new FileInfo(catalogue).Length;
                 Dictionary<string, string> rows = Rows(catalogue);
+                File.WriteAllText(Path.Combine(Program.DataFolder, "SG2008DB.tmp"), "left by an interrupted exit");
                 string closing = null;
                 window.Form.FormClosing += (sender, e) =>
                 {
@@ -87,7 +88,7 @@ namespace SG2008.Tests
             }
         }
 
-        private static void Execute(string database, string sql)
+        internal static void Execute(string database, string sql)
         {
             using (SqliteConnection connection = new SqliteConnection("Data Source=" + database))
             {

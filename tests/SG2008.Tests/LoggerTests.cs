@@ -10,7 +10,7 @@ namespace SG2008.Tests
     public class LoggerTests
     {
         [Fact]
-        public void OnlyLinesOfFourFieldsAreReadBack()
+        public void LinesOfFourFieldsOrMoreAreReadBackWithTheSeparatorKeptInTheDescription()
         {
             string folder = TestData.NewDataFolder();
             Call("LogAction", "Compare", "1 2", "A versus B");
@@ -19,9 +19,10 @@ namespace SG2008.Tests
 
             DataTable actions = (DataTable)Call("GetActionsCurrentlyLogged");
 
-            Assert.Equal(1, actions.Rows.Count);
+            Assert.Equal(2, actions.Rows.Count);
             Assert.Equal(new object[] { "Compare", "1 2", "A versus B" }, actions.Rows[0].ItemArray.Take(3));
-            Assert.Matches(@"^\d{4}(-\d{1,2}){5}$", (string)actions.Rows[0]["ActionDate"]);
+            Assert.Equal(new object[] { "FileOpened", string.Empty, "a|b.pdf" }, actions.Rows[1].ItemArray.Take(3));
+            Assert.All(actions.Rows.Cast<DataRow>(), row => Assert.Matches(@"^\d{4}(-\d{1,2}){5}$", (string)row["ActionDate"]));
         }
 
         [Fact]

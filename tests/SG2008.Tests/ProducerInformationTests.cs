@@ -89,6 +89,15 @@ namespace SG2008.Tests
                 File.Delete(Path.Combine(documents, "DRV_Moldex_catalogue.pdf"));
                 Assert.Equal("The file DRV_Moldex_catalogue.pdf could not be found.", Dialogs.MessageBoxText(() => ClickDescription(window, 1)));
                 Assert.False(File.Exists(Path.Combine(documents, "Temp", "DRV_Moldex_catalogue.pdf")));
+
+                // A document stored without an extension is decrypted all the same.
+                HelpMenuTests.Execute(Path.Combine(Program.DataFolder, "SG2008DB.mdb"), "UPDATE Files SET FileName = 'DRV_Aerion_catalogue' WHERE IDFile = 1");
+                File.Move(Path.Combine(documents, "DRV_Aerion_catalogue.pdf"), Path.Combine(documents, "DRV_Aerion_catalogue"));
+                window.Information.ReloadTableFile();
+                string message = null;
+                Assert.IsType<Win32Exception>(Record.Exception(() => message = Dialogs.MessageBoxText(() => ClickDescription(window, 0))));
+                Assert.Null(message);
+                Assert.Equal(written, File.ReadAllBytes(Path.Combine(documents, "Temp", "DRV_Aerion_catalogue")));
             }
         }
 
