@@ -191,8 +191,12 @@ namespace SG2008
     private void ButtonOkOnClick(object sender, EventArgs e)
     {
       // Column widths are shared across all tabs through the settings, so the ones on the visible
-      // grid are saved before closing.
-      this.UpdateSettings((UltraGrid)this.tabControlPropertyTypes.SelectedTab.Controls[0]);
+      // grid are saved before closing; a comparison without tabs has none.
+      if (this.tabControlPropertyTypes.SelectedTab != null)
+      {
+        this.UpdateSettings((UltraGrid)this.tabControlPropertyTypes.SelectedTab.Controls[0]);
+      }
+
       this.Close();
     }
 
@@ -799,7 +803,10 @@ namespace SG2008
 
     private void ComparisonOnFormClosing(object sender, FormClosingEventArgs e)
     {
-      this.UpdateSettings((UltraGrid)this.tabControlPropertyTypes.SelectedTab.Controls[0]);
+      if (this.tabControlPropertyTypes.SelectedTab != null)
+      {
+        this.UpdateSettings((UltraGrid)this.tabControlPropertyTypes.SelectedTab.Controls[0]);
+      }
     }
 
     /// <summary>

@@ -419,10 +419,11 @@ namespace SG2008
             if (this.ultraGridFiles == null)
                 return;
             // The tree is rebuilt first, so the first node of the new tree is selected and shown;
-            // a tree left empty by the settings throws at Nodes[0].
+            // a tree left empty by the settings selects no node, which empties the grid.
             this.BuildTree();
-            this.treeViewFiles.SelectedNode = this.treeViewFiles.Nodes[0];
-            this.actualNode = this.treeViewFiles.Nodes[0];
+            TreeNode firstNode = this.treeViewFiles.Nodes.Count > 0 ? this.treeViewFiles.Nodes[0] : null;
+            this.treeViewFiles.SelectedNode = firstNode;
+            this.actualNode = firstNode;
             this.treeViewFiles.Select();
             LoadTableFiles(actualNode);
             LoadLabelSteps(actualNode);

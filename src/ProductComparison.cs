@@ -870,6 +870,7 @@ namespace SG2008
                
          int selectedGroupCompare = searchDialog.GroupCompare;
          int selectedGroupWith = searchDialog.GroupWith;
+         searchDialog.Dispose();
 
          if ((selectedGroupCompare == -1) || (selectedGroupWith == -1))
             return;
@@ -936,7 +937,10 @@ namespace SG2008
 
          searchDialog.ShowDialog();
          if (searchDialog.SelectedGroup == string.Empty)
+         {
+            searchDialog.Dispose();
             return;
+         }
 
          // Unticking here runs the check box handler, which reloads the Compare row once before
          // the new filter is stored.
@@ -947,6 +951,7 @@ namespace SG2008
          filterDescriptionCompare = searchDialog.DescriptionFilter;
          filterCodeCompare = searchDialog.CodeFilter;
          groupsCompareStr = searchDialog.SelectedGroup;
+         searchDialog.Dispose();
          checkBoxRemoveFilterCompare.Enabled = true;
          filterCompareIsCurrentlyApplied = true;
 

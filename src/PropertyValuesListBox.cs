@@ -175,10 +175,9 @@ namespace SG2008
                 SelectFirstAvailableIndex();
 
                 // keeping status updated at this time too,
-                // because MainForm.propertyValueControlXYZ_ValueChanged will not be executed
-                selectedPropertyValueId = int.Parse(listBoxPropertyValues.SelectedValue.ToString());
-                // If no item has Enabled = "-1", SelectFirstAvailableIndex selects nothing and
-                // SelectedValue is null, so the parse above throws.
+                // because MainForm.propertyValueControlXYZ_ValueChanged will not be executed;
+                // -1 when no item has Enabled = "-1" and SelectFirstAvailableIndex selects nothing.
+                selectedPropertyValueId = GetSelectedPropertyValueId();
                 currentlySelectedPropertyValueIndex = listBoxPropertyValues.SelectedIndex;
                 currentlySelectedPropertyValue = listBoxPropertyValues.Text;
             }
@@ -303,7 +302,8 @@ namespace SG2008
                             + "INNER JOIN GroupsPropertyValues AS GroupsPropertyValues" + targetPropertyKey.ToString("G")
                             + " ON (GroupsPropertyValues" + targetPropertyKey.ToString("G") + ".IDGroup = GroupsFiltered.IDGroupFiltered"
                             + " AND GroupsPropertyValues" + targetPropertyKey.ToString("G") + ".IDPropertyValue = " + listBoxPropertyValues.SelectedValue.ToString() + ")) "
-                            + "INNER JOIN ProducersFiltered ON (ProducersFiltered.IDProducerFiltered = GroupsFiltered.IDGroupFiltered))";
+                            + "INNER JOIN Groups ON (Groups.IDGroup = GroupsFiltered.IDGroupFiltered)) "
+                            + "INNER JOIN ProducersFiltered ON (ProducersFiltered.IDProducerFiltered = Groups.IDProducer))";
                     break;
 
                 default:

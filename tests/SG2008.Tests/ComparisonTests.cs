@@ -118,6 +118,25 @@ namespace SG2008.Tests
         }
 
         [Fact]
+        public void AComparisonWithoutAnyComparedValueHasNoTabsAndClosesOnOk()
+        {
+            using (new MainWindow())
+            {
+                HelpMenuTests.Execute(Path.Combine(Program.DataFolder, "SG2008DB.mdb"), "DELETE FROM GroupsPropertyValues WHERE IDProperty > 10");
+                using (Comparison form = new Comparison(101, 201))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Assert.Empty(OpenComparison.Tabs(form).TabPages);
+
+                    MainWindow.Click(form, "buttonOk");
+
+                    Assert.False(form.Visible);
+                }
+            }
+        }
+
+        [Fact]
         public void ColumnWidthsAreKeptOnTabChangeAndOnOk()
         {
             using (OpenComparison dialog = new OpenComparison(101, 201))

@@ -1,5 +1,8 @@
 using System.Collections.Generic;
+using System.Data;
+using System.Linq;
 using System.Windows.Forms;
+using SG2008.DataManagement.BusinessObjectLayer;
 using Xunit;
 
 namespace SG2008.Tests
@@ -20,6 +23,26 @@ namespace SG2008.Tests
                 Assert.Equal("K16", tab.Selected("propertyValuesListBoxWithFrame"));
                 Assert.Equal("Straight match found.", MainWindow.Field<Label>(tab.Tab, "labelCompatibilityWarnings").Text);
                 Assert.True(tab.Tab.IsComparisonAvailable);
+            }
+        }
+
+        [Fact]
+        public void TheCompetitorsAreTheFilteredProducersLeavingOutTheOwnBrand()
+        {
+            using (MainWindow tab = new MainWindow())
+            {
+                Assert.Equal(new[] { "0", "-1", "-1" }, new[] { "DRAVEVIO", "Kalmarion Electric", "Vestrolux" }
+                    .Select(producer => tab.Row("propertyValuesListBoxWithProducer", producer)["Enabled"].ToString()));
+                BolApplication.MdbConnectionOpen();
+                try
+                {
+                    Assert.Equal(new[] { "1 0", "2 -1", "3 -1" }, new BolProducers().GetProducersFiltered().Rows.Cast<DataRow>()
+                        .Select(row => row["IDPropertyValue"] + " " + row["Enabled"]).OrderBy(row => row));
+                }
+                finally
+                {
+                    BolApplication.MdbConnectionClose();
+                }
             }
         }
 

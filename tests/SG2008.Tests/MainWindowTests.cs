@@ -51,6 +51,17 @@ namespace SG2008.Tests
         }
 
         [Fact]
+        public void AnIdSetOnAListWithoutValuesLeavesNothingSelected()
+        {
+            using (PropertyValuesListBox box = new PropertyValuesListBox())
+            {
+                box.SetSelectedPropertyValueId(101);
+
+                Assert.Equal(-1, box.GetSelectedPropertyValueId());
+            }
+        }
+
+        [Fact]
         public void AProducerValueStoredPlainIsNotFoundAsTheEncryptedOne()
         {
             TestData.NewDataFolder();

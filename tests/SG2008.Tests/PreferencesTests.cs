@@ -46,6 +46,16 @@ namespace SG2008.Tests
                 Assert.Equal(new[] { "DRAVEVIO", "Vestrolux" }, tree.Nodes.Cast<TreeNode>().Select(node => node.Text));
                 Assert.Same(tree.Nodes[0], tree.SelectedNode);
                 Assert.Equal(new[] { "2" }, ((StringCollection)ProgramSettings.Default["ExcludedProducersIds"]).Cast<string>());
+
+                // Every producer unticked leaves an empty tree and no files.
+                Preferences(tab, preferences =>
+                {
+                    Tick(preferences, "checkedListBoxProducers", "DRAVEVIO", false);
+                    Tick(preferences, "checkedListBoxProducers", "Vestrolux", false);
+                }, "buttonOk");
+
+                Assert.Empty(tree.Nodes);
+                Assert.Equal(0, Files(tab).Rows.Count);
             }
         }
 

@@ -4,6 +4,6 @@ namespace SG2008.DataManagement.BaseObjects
 {
 	public abstract class ProjectCollectionBase : System.Collections.CollectionBase
 	{
-		public abstract string ToString();
+		public abstract override string ToString();
 	}
 }

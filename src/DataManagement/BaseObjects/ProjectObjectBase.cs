@@ -56,7 +56,7 @@ namespace SG2008.DataManagement.BaseObjects
         /// </summary>
         /// <returns>
         /// </returns>
-        public abstract string ToString();
+        public abstract override string ToString();
 
         #endregion
 

@@ -55,12 +55,10 @@ namespace SG2008.DataManagement.DataAccessLayer
                 idsProducersToExclude += "," + Program.IdDravevioFromMasterData;
             }
 
-            // The selected column is IDGroup, stored as IDProducerFiltered, while
-            // GetProducersFiltered joins it to IDProducer.
             sql =
                 string.Empty +
                 "INSERT INTO ProducersFiltered (IDProducerFiltered) " +
-                "SELECT IDGroup FROM Groups WHERE IDProducer NOT IN (" + idsProducersToExclude + ") ";
+                "SELECT IDProducer FROM Producers WHERE IDProducer NOT IN (" + idsProducersToExclude + ") ";
 
             this.ExecuteNonQuery(sql, CommandType.Text, new OleDbParameter[0]);
         }
@@ -73,7 +71,7 @@ namespace SG2008.DataManagement.DataAccessLayer
                 string.Empty +
                 "SELECT distinct Producers.IDProducer AS IDPropertyValue, " +
                 "       Producers.Name AS PropertyValue, " +
-                "       IIF (ProducersFiltered.IDProducerFiltered <> null, -1, 0) as Enabled" +
+                "       IIF (ProducersFiltered.IDProducerFiltered IS NOT NULL, -1, 0) as Enabled" +
                 " FROM   Producers " +
                 "       LEFT JOIN ProducersFiltered " +
                 "           ON ProducersFiltered.IDProducerFiltered = Producers.IDProducer ";

@@ -142,8 +142,7 @@ namespace SG2008.DataManagement.DataAccessLayer
 			strSQL +=       "                       ) ";
 			strSQL +=       "WHERE        ";
 			strSQL +=       "       Properties.IDPropertyType = " + idPropertyType.ToString() + " ";
-			// The inner ORDER BY sets the DisplayOrder sequence of the rows, and the outer query
-			// only filters them.
+			// A derived table keeps no order of its own: the outer query sorts by DisplayOrder too.
 			strSQL +=       "ORDER BY  DisplayOrder ";
 			strSQL +=       "        ) ";
 			strSQL +=       "WHERE        ";
@@ -152,6 +151,7 @@ namespace SG2008.DataManagement.DataAccessLayer
 			// A row is dropped only when both sides are empty or not comparable; if just one side
 			// is, the row stays.
 			strSQL +=       "	AND (ValueWith = '" + emptyResult + "' OR ValueWith = '" + notCompareResult + "')) ";
+			strSQL +=       "ORDER BY  DisplayOrder ";
 			
 			///Getting data table of product comparison
 			DataTable dt = this.GetDataTable(strSQL, CommandType.Text);

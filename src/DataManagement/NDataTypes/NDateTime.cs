@@ -1,6 +1,7 @@
 #region Using Directives
 
 using System;
+using System.Globalization;
 
 #endregion
 
@@ -39,9 +40,9 @@ namespace SG2008.DataManagement.NDataTypes
             else
             {
                 this.isNull = false;
-                // The value goes through its string form and is parsed with the current culture;
-                // text that cannot be parsed throws FormatException.
-                this.value = Convert.ToDateTime(passedValue.ToString());
+                // A DateTime is kept as it is; any other value goes through its string form and is
+                // parsed with the current culture, and text that cannot be parsed throws FormatException.
+                this.value = passedValue is DateTime ? (DateTime)passedValue : Convert.ToDateTime(passedValue.ToString());
             }
         }
 
@@ -106,9 +107,9 @@ namespace SG2008.DataManagement.NDataTypes
         /// </returns>
         public string ToSqlString()
         {
-            // Drops the time of day and always appends noon, e.g. 5 March gives "<short date>
-            // 12:00:00".
-            return this.isNull ? string.Empty : this.value.ToShortDateString() + " 12:00:00";
+            // Drops the time of day and always appends noon, e.g. 5 March 2011 gives "2011-03-05
+            // 12:00:00", the same on every machine.
+            return this.isNull ? string.Empty : this.value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + " 12:00:00";
         }
 
         /// <summary>
@@ -122,7 +123,7 @@ namespace SG2008.DataManagement.NDataTypes
             if (!this.isNull)
             {
                 // Parts are not padded: 09:05:03 is written as "9:5:3".
-                result = this.value.ToShortDateString() + " "
+                result = this.value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + " "
                          + this.value.Hour + ":" + this.value.Minute + ":" + this.value.Second;
             }
             else

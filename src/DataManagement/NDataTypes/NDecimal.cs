@@ -52,12 +52,11 @@ namespace SG2008.DataManagement.NDataTypes
         }
 
         /// <summary>
-        /// Returns the same text as ToString: empty when null, otherwise value.ToString() in the
-        /// current culture.
+        /// Empty when null, otherwise the value with a decimal point, whatever the current culture.
         /// </summary>
         public string ToSqlString()
         {
-            return isNullPrivate ? String.Empty : value.ToString();
+            return isNullPrivate ? String.Empty : value.ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
     }
     #endregion
