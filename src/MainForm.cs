@@ -16,7 +16,7 @@ namespace SG2008
 		private ToolStripMenuItem menuItem_tools;
 		private ToolStripMenuItem menuItemPreferences;
 		private ToolStripMenuItem menuItem_help;
-		private ToolStripMenuItem menuItem_aboutLPX;
+		private ToolStripMenuItem menuItem_about;
 		private ToolStripMenuItem menuItem_assistance;
 		private ToolStripMenuItem menuItem_helpLink;
 		private StatusStrip statusStrip1;
@@ -108,10 +108,10 @@ namespace SG2008
 
 			Authentication authentication = new Authentication();
 			string userEmail = string.Empty;
-			string productKey = string.Empty;
+			string userFullName = string.Empty;
 			// Session actions are sent only for a connected session; any service failure is
 			// swallowed so the database is still compacted and the close goes on.
-			if (authentication.IsConnectedSession(ref userEmail, ref productKey))
+			if (authentication.IsConnectedSession(ref userEmail, ref userFullName))
 			{
 				try
 				{
@@ -142,7 +142,7 @@ namespace SG2008
 			BolApplication.MdbConnectionOpen();
 			// Looks up the id of the property value whose code is the Producer key name and whose
 			// value is "DRAVEVIO"; -1 means no such row, which is read as an unencrypted database.
-			Program.IdDravevio = new BolPropertyValues().GetPropertyValueIdByCodePropertyAndValue(((Enum) PropertyKey.Producer).ToString("G"), "DRAVEVIO");
+			Program.IdDravevio = new BolPropertyValues().GetPropertyValueIdByCodePropertyAndValue(PropertyKey.Producer.ToString("G"), "DRAVEVIO");
 			if (Program.IdDravevio == -1)
 			{
                 MessageBox.Show("The database seems not to be encrypted. SmartSalesGuide only works with the encrypted version of the database.\r\n\r\nPlease verify the database. The application cannot start.");
@@ -200,7 +200,7 @@ namespace SG2008
 		{
 			BolApplication.MdbConnectionOpen(BolApplication.TargetDataBase.SG2008Translations);
 
-			menuItem_aboutLPX.Text = BolApplication.GetTranslation("Main", "About");
+			menuItem_about.Text = BolApplication.GetTranslation("Main", "About");
 			menuItem_assistance.Text = BolApplication.GetTranslation("Main", "Assistance");
 			menuItem_exit.Text = BolApplication.GetTranslation("Main", "Exit");
 			menuItem_help.Text = BolApplication.GetTranslation("Main", "Help");
@@ -308,7 +308,7 @@ namespace SG2008
 		/// Runs on DropDownOpening, so Compare is enabled only when the comparison tab is selected
 		/// and a comparison is available at the moment the menu opens.
 		/// </summary>
-		private void menuItem_file_Click(object sender, EventArgs e)
+		private void menuItem_file_DropDownOpening(object sender, EventArgs e)
 		{
 			if (tabControlMain.SelectedTab == tabPageProductComparison) {
 				if (productComparison.IsComparisonAvailable) {
@@ -328,7 +328,7 @@ namespace SG2008
 		/// Favourites can be opened from the comparison tab at any time; adding a favourite also
 		/// needs a comparison to be available.
 		/// </summary>
-		private void menuItem_tools_Click(object sender, EventArgs e)
+		private void menuItem_tools_DropDownOpening(object sender, EventArgs e)
 		{
 			if (tabControlMain.SelectedTab == tabPageProductComparison) {
 				menuItem_favorites.Enabled = true;
@@ -384,7 +384,7 @@ namespace SG2008
             this.menuItem_favorites = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItem_addToFavorites = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItem_help = new System.Windows.Forms.ToolStripMenuItem();
-            this.menuItem_aboutLPX = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuItem_about = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItem_assistance = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItem_helpLink = new System.Windows.Forms.ToolStripMenuItem();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
@@ -428,7 +428,7 @@ namespace SG2008
             this.menuItem_file.Name = "menuItem_file";
             this.menuItem_file.Size = new System.Drawing.Size(35, 20);
             this.menuItem_file.Text = "File";
-            this.menuItem_file.DropDownOpening += new System.EventHandler(this.menuItem_file_Click);
+            this.menuItem_file.DropDownOpening += new System.EventHandler(this.menuItem_file_DropDownOpening);
             // 
             // menuItem_compare
             // 
@@ -453,7 +453,7 @@ namespace SG2008
             this.menuItem_tools.Name = "menuItem_tools";
             this.menuItem_tools.Size = new System.Drawing.Size(44, 20);
             this.menuItem_tools.Text = "Tools";
-            this.menuItem_tools.DropDownOpening += new System.EventHandler(this.menuItem_tools_Click);
+            this.menuItem_tools.DropDownOpening += new System.EventHandler(this.menuItem_tools_DropDownOpening);
             // 
             // menuItemPreferences
             // 
@@ -479,19 +479,19 @@ namespace SG2008
             // menuItem_help
             // 
             this.menuItem_help.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.menuItem_aboutLPX,
+            this.menuItem_about,
             this.menuItem_assistance,
             this.menuItem_helpLink});
             this.menuItem_help.Name = "menuItem_help";
             this.menuItem_help.Size = new System.Drawing.Size(40, 20);
             this.menuItem_help.Text = "Help";
             // 
-            // menuItem_aboutLPX
+            // menuItem_about
             // 
-            this.menuItem_aboutLPX.Name = "menuItem_aboutLPX";
-            this.menuItem_aboutLPX.Size = new System.Drawing.Size(197, 22);
-            this.menuItem_aboutLPX.Text = "About SmartSalesGuide";
-            this.menuItem_aboutLPX.Click += new System.EventHandler(this.MenuItemAboutOnClick);
+            this.menuItem_about.Name = "menuItem_about";
+            this.menuItem_about.Size = new System.Drawing.Size(197, 22);
+            this.menuItem_about.Text = "About SmartSalesGuide";
+            this.menuItem_about.Click += new System.EventHandler(this.MenuItemAboutOnClick);
             // 
             // menuItem_assistance
             // 
