@@ -69,7 +69,7 @@ namespace SG2008
       private PropertyValuesListBox[] propertyValuesListBoxArrayCompare = new PropertyValuesListBox[10];
       private PropertyValuesListBox[] propertyValuesListBoxArrayWith = new PropertyValuesListBox[10];
       private bool suspendListBoxValueChangedEvent = false;
-      private bool suspendLCheckBoxRemoveFilterCompareOnCheckedChangedEvent = false;        
+      private bool suspendCheckBoxRemoveFilterCompareOnCheckedChangedEvent = false;        
       private bool isLoaded = false;
       private bool isDataLoaded = false;
       /// <summary>
@@ -764,10 +764,10 @@ namespace SG2008
       /// </summary>
       private void ToggleControlAvailability(bool available)
       {
-         for (var i = 0; i < 10; i++)
+         for (var i = 0; i < propertyValuesListBoxArrayCompare.Length; i++)
             propertyValuesListBoxArrayCompare[i].EnabledAppearence(available);
 
-         for (var i = 3; i < 10; i++)
+         for (var i = 3; i < propertyValuesListBoxArrayWith.Length; i++)
             propertyValuesListBoxArrayWith[i].EnabledAppearence(available);
 
          ParentForm.Enabled = available;
@@ -803,14 +803,14 @@ namespace SG2008
                   // a second full reload.
                   if (i == 3) // i == 3 means that a group has been resetted in compare so the filter cannot be removed anymore in WITH case
                   {
-                     suspendLCheckBoxRemoveFilterCompareOnCheckedChangedEvent = true;
+                     suspendCheckBoxRemoveFilterCompareOnCheckedChangedEvent = true;
 
                      checkBoxRemoveFilterCompare.Enabled = false;
                      checkBoxRemoveFilterCompare.Checked = false;
 
                      filterCompareIsCurrentlyApplied = false;
 
-                     suspendLCheckBoxRemoveFilterCompareOnCheckedChangedEvent = false;
+                     suspendCheckBoxRemoveFilterCompareOnCheckedChangedEvent = false;
                   }
 
                   LoadListBoxes(-1, propertyValuesListBoxArrayCompare, indexToChange, 9, false);
@@ -980,7 +980,7 @@ namespace SG2008
       /// </summary>
       private void CheckBoxRemoveFilterCompareOnCheckedChanged(object sender, EventArgs e)
       {
-         if (!suspendLCheckBoxRemoveFilterCompareOnCheckedChangedEvent)
+         if (!suspendCheckBoxRemoveFilterCompareOnCheckedChangedEvent)
          {
             ToggleControlAvailability(false);
 
@@ -1140,7 +1140,7 @@ namespace SG2008
          labelCompatibilityWarningsStraightMatching = BusinessObjectLayer.BolApplication.GetTranslation(GetType().Name, "labelCompatibilityWarningsStraightMatching");
          labelCompatibilityWarningsRelaxing = BusinessObjectLayer.BolApplication.GetTranslation(GetType().Name, "labelCompatibilityWarningsRelaxing");
          // This key has a "this." prefix, unlike the other label keys.
-         labelCompatibilityWarningsRelaxingNone = BusinessObjectLayer.BolApplication.GetTranslation(GetType().Name, "this" + ".labelCompatibilityWarningsRelaxingNone");
+         labelCompatibilityWarningsRelaxingNone = BusinessObjectLayer.BolApplication.GetTranslation(GetType().Name, "this.labelCompatibilityWarningsRelaxingNone");
          labelCompatibilityWarningsRelaxed = BusinessObjectLayer.BolApplication.GetTranslation(GetType().Name, "labelCompatibilityWarningsRelaxed");
          labelCompatibilityWarningsMissingCompatibleGroup = BusinessObjectLayer.BolApplication.GetTranslation(GetType().Name, "labelCompatibilityWarningsMissingCompatibleGroup");
 
