@@ -1082,7 +1082,7 @@ namespace SG2008
         string destFileName = Crypting.decryptFile(path, targetFolderPath);
         if (destFileName != string.Empty)
         {
-          Process p = System.Diagnostics.Process.Start(destFileName);
+          Process.Start(destFileName);
         }
       }
       else

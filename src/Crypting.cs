@@ -28,17 +28,17 @@ namespace SG2008
 
             String decryptedOutput = String.Empty.PadLeft(20, 'O');
             byte[] buff = StrToByteArray(decryptedOutput);
-            fsInput.Read(buff, 0, int.Parse(buff.Length.ToString()));
+            fsInput.Read(buff, 0, buff.Length);
 
-            string tempFolder = savePath + "\\Temp\\" + fileName;
+            string tempFilePath = savePath + "\\Temp\\" + fileName;
 
             bool fileIsInUse = false;
 
-            if (File.Exists(tempFolder))
+            if (File.Exists(tempFilePath))
             {
                 try
                 {
-                    File.Delete(tempFolder);
+                    File.Delete(tempFilePath);
                 }
 
                 catch
@@ -51,14 +51,14 @@ namespace SG2008
             {
                 fsInput.Close();
                 MessageBox.Show("The file seems to be already open. Please close the file before opening it again.", string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                tempFolder = string.Empty;
+                tempFilePath = string.Empty;
             }
             else
             {
                 Directory.CreateDirectory(savePath + "\\Temp\\");
-                FileStream fsOut = File.Create(tempFolder);
+                FileStream fsOut = File.Create(tempFilePath);
                 int bytesRead;
-                while ((bytesRead = fsInput.Read(buff, 0, int.Parse(buff.Length.ToString()))) != 0)
+                while ((bytesRead = fsInput.Read(buff, 0, buff.Length)) != 0)
                 {
                     for (int i = 0; i < bytesRead; i++)
                     {
@@ -78,7 +78,7 @@ namespace SG2008
                 fsInput.Close();
                 fsOut.Close();
             }
-            return tempFolder;
+            return tempFilePath;
         }
 
         static byte[] StrToByteArray(string str)

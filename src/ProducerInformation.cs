@@ -184,7 +184,7 @@ namespace SG2008
             string filePath = Program.DataFolder + "\\Documents\\" + filename;
             string destinationPath = Program.DataFolder + "\\Documents";
 
-            if (System.IO.File.Exists(filePath) == true)
+            if (System.IO.File.Exists(filePath))
             {
                 Logger.LogAction("FileOpened", "", filename);
 
@@ -205,7 +205,7 @@ namespace SG2008
                 // An empty result path means there is nothing to open, so no process is started.
                 if (destinationPathPlusFilename != string.Empty)
                 {
-                    Process archivoAbrir = System.Diagnostics.Process.Start(destinationPathPlusFilename);
+                    Process.Start(destinationPathPlusFilename);
                 }
             }
             else
