@@ -124,10 +124,9 @@ namespace SG2008
                 TextReader txt = new StreamReader(filePath);
                 while ((line = txt.ReadLine()) != null)
                 {
-                    string element = line;
                     // Only lines with at least four fields become rows; blank lines, such as the
                     // one written when the log is cleared, are dropped.
-                    string[] elementArray = element.Split(Separator);
+                    string[] elementArray = line.Split(Separator);
 
                     // If the line has less than 4 parameters we skip it; the fields between the ids
                     // and the date are a description that held the separator.

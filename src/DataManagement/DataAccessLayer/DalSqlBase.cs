@@ -32,12 +32,10 @@ namespace SG2008.DataManagement.DataAccessLayer
             // the SQL text already.
             OleDbParameter[] oleDbParameters = new OleDbParameter[0];
 
-            string readSql = straightQuery;
-
             // Always uses the shared Connection.MdbConnection; callers must open the intended
             // database beforehand.
             changedDataTable = this.GetDataTable(
-                Connection.MdbConnection, readSql, CommandType.Text, oleDbParameters);
+                Connection.MdbConnection, straightQuery, CommandType.Text, oleDbParameters);
 
             return changedDataTable;
         }
