@@ -76,15 +76,15 @@ namespace SG2008
             if (itemIndex > -1)
             {
                 DataRowView drv = (DataRowView)listBoxPropertyValues.Items[itemIndex];
-                string strTask = drv.Row["PropertyValue"].ToString();
+                string itemText = drv.Row["PropertyValue"].ToString();
 
                 // A Graphics is created on each mouse move and disposed below; skipping Dispose
                 // would leak a handle per move.
                 Graphics objG = listBoxPropertyValues.CreateGraphics();
 
-                if (objG.MeasureString(strTask, listBoxPropertyValues.Font).Width > listBoxPropertyValues.ClientRectangle.Width)
+                if (objG.MeasureString(itemText, listBoxPropertyValues.Font).Width > listBoxPropertyValues.ClientRectangle.Width)
                 {
-                    toolTip1.SetToolTip(listBoxPropertyValues, strTask);
+                    toolTip1.SetToolTip(listBoxPropertyValues, itemText);
 
                 }
                 else
@@ -335,20 +335,20 @@ namespace SG2008
             // used.
             if (currentlySelectedPropertyValue != string.Empty)
             {
-                bool sameProducerCouldBeFound = false;
+                bool sameValueCouldBeFound = false;
                 for (int i = 0; i < listBoxPropertyValues.Items.Count; i++)
                 {
                     if (((DataRowView)listBoxPropertyValues.Items[i]).Row["PropertyValue"].ToString() == currentlySelectedPropertyValue
                         && ((DataRowView)listBoxPropertyValues.Items[i]).Row["Enabled"].ToString() == "-1")
                     {
                         listBoxPropertyValues.SelectedIndex = i;
-                        sameProducerCouldBeFound = true;
+                        sameValueCouldBeFound = true;
                         break;
                     }
                 }
 
                 // if the same value couldn't be found, selecting the first available
-                if (!sameProducerCouldBeFound)
+                if (!sameValueCouldBeFound)
                 {
                     SelectFirstAvailableIndex();
                 }

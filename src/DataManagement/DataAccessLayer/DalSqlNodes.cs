@@ -51,23 +51,23 @@ namespace SG2008.DataManagement.DataAccessLayer
             // returned.
             sc += ")";
 
-            DataTable dtGPA = ReadDataTable(sc);
+            DataTable nodes = ReadDataTable(sc);
 
             // Producer names are stored encoded; a row that fails to decode keeps its stored text
             // because the exception is swallowed.
-            for(int i=0;i<dtGPA.Rows.Count;i++)
+            for(int i=0;i<nodes.Rows.Count;i++)
             {
                 try
                 {
-                    if (dtGPA.Rows[i]["ProducerName"].ToString() != String.Empty)
-                        dtGPA.Rows[i]["ProducerName"] = Rijndael.Decode(dtGPA.Rows[i]["ProducerName"].ToString());
+                    if (nodes.Rows[i]["ProducerName"].ToString() != String.Empty)
+                        nodes.Rows[i]["ProducerName"] = Rijndael.Decode(nodes.Rows[i]["ProducerName"].ToString());
                 }
                 catch
                 {
                 }
             }
 
-            return dtGPA;
+            return nodes;
         }
         #endregion
 
